@@ -828,6 +828,27 @@ public partial class GameManager : MonoBehaviour
 	[global::System.NonSerialized]
 	public static int[] maxcoins = new int[25];
 
+	public static void SavePos()
+	{
+		GameManager.GameObjects = GameObject.FindGameObjectsWithTag("Movable");
+		for (int i = 0; i < GameManager.GameObjects.Length; i++)
+		{
+			string nam = Application.loadedLevelName + "/" + GameManager.GameObjects[i].name;
+			int j = global::System.Array.IndexOf(GameManager.savnam, nam);
+			if (j < 0)
+			{
+				j = 0;
+				while (GameManager.savnam[j] != null && GameManager.savnam[j] != " ")
+				{
+					j++;
+				}
+			}
+			GameManager.savnam[j] = nam;
+			GameManager.savpos[j] = GameManager.GameObjects[i].transform.position;
+			GameManager.savrot[j] = GameManager.GameObjects[i].transform.rotation;
+		}
+	}
+
 	public static void SaveGame()
 	{
 		if (GameManager.getset.length <= 0)
