@@ -22,11 +22,27 @@ public class GameManagerTests
 		GameManager.init = 0;
 		GameManager.res = 2f;
 		GameManager.musplay = null;
+		ClearGame();
+	}
+
+	// What a save holds, as a new game has it.
+	private static void ClearGame()
+	{
 		GameManager.loaded = 0;
 		GameManager.getset = new UnityScript.Lang.Array();
+		GameManager.diams = new int[250];
+		GameManager.coins = new int[500];
+		GameManager.maxdiams = new int[25];
+		GameManager.maxcoins = new int[25];
 		GameManager.savnam = new string[250];
 		GameManager.savpos = new Vector3[250];
 		GameManager.savrot = new Quaternion[250];
+		GameManager.hpmax = 2;
+		GameManager.hpis = 2;
+		GameManager.gotbash = 0;
+		GameManager.gotdash = 0;
+		GameManager.gotglide = 0;
+		GameManager.coinspent = 0;
 	}
 
 	// The "init" scene as the example sets it up, then Unity's call of Start.
@@ -133,33 +149,18 @@ public class GameManagerTests
 		Movable("Box", new Vector3(4f, 0f, 1f)).transform.rotation = new Quaternion(0f, 0f, 1f, 0f);
 		GameManager.getset = (UnityScript.Lang.Array)new string[] { "lol", "1", "gate" };
 		GameManager.getset[3] = 7;
-		GameManager.diams = new int[250];
 		GameManager.diams[3] = 1;
-		GameManager.coins = new int[500];
 		GameManager.coins[499] = 1;
-		GameManager.maxdiams = new int[25];
 		GameManager.maxdiams[1] = 5;
-		GameManager.maxcoins = new int[25];
 		GameManager.maxcoins[2] = 9;
 		GameManager.hpmax = 5;
 		GameManager.gotbash = 1;
-		GameManager.gotdash = 0;
 		GameManager.gotglide = 1;
 		GameManager.coinspent = 12;
 		GameManager.SaveGame();
 
 		Level("title1");
-		GameManager.getset = new UnityScript.Lang.Array();
-		GameManager.diams = new int[250];
-		GameManager.coins = new int[500];
-		GameManager.maxdiams = new int[25];
-		GameManager.maxcoins = new int[25];
-		GameManager.savnam = new string[250];
-		GameManager.hpmax = 2;
-		GameManager.hpis = 1;
-		GameManager.gotbash = 0;
-		GameManager.gotglide = 0;
-		GameManager.coinspent = 0;
+		ClearGame();
 		GameManager.LoadGame();
 		Assert.Equal("level1", Application.loadedLevelName);
 		Assert.Equal(2, GameManager.hpmax);
@@ -210,9 +211,7 @@ public class GameManagerTests
 		PlayerPrefs.DeleteKey("maxdiams");
 		PlayerPrefs.DeleteKey("maxcoins");
 		PlayerPrefs.DeleteKey("coinspent");
-		GameManager.maxdiams = new int[25];
 		GameManager.maxdiams[0] = 3;
-		GameManager.maxcoins = new int[25];
 		GameManager.maxcoins[0] = 4;
 		GameManager.coinspent = 5;
 		Load();
