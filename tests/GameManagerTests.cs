@@ -163,6 +163,7 @@ public class GameManagerTests
 		ClearGame();
 		GameManager.LoadGame();
 		Assert.Equal("level1", Application.loadedLevelName);
+		GameManager.LoadGame();
 		Assert.Equal(2, GameManager.hpmax);
 		Load();
 
