@@ -1,4 +1,4 @@
-// Replacements for the runtime of UnityScript and Boo, the language GameManager.cs was written in before it was decompiled:
+// Replacements for the runtime of UnityScript, the language GameManager.cs was written in before it was decompiled, and of Boo, which UnityScript is built on:
 // UnityScript.Lang.Array and RuntimeServices.Coerce, with only the members that GameManager.cs calls.
 using System;
 using System.Collections.Generic;
