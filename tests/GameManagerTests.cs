@@ -124,6 +124,7 @@ public class GameManagerTests
 		manager.Start();
 		Assert.Equal(new GameObject[] { first.gameObject }, GameObject.FindGameObjectsWithTag("System"));
 		Assert.Same(first.MusicTrackOne, GameManager.musplay);
+		Assert.Same(first.transform, GameManager.self);
 	}
 
 	[Fact]

@@ -972,6 +972,7 @@ public partial class GameManager : MonoBehaviour
 		if (array.Length > 1)
 		{
 			Destroy(base.gameObject);
+			return;
 		}
 		if (GameManager.getset.length <= 0)
 		{
