@@ -967,9 +967,8 @@ public partial class GameManager : MonoBehaviour
 	public virtual void Start()
 	{
 		this.resolutions = Screen.resolutions;
-		GameObject[] array = null;
-		array = GameObject.FindGameObjectsWithTag("System");
-		if (array.Length > 1)
+		GameObject[] systems = GameObject.FindGameObjectsWithTag("System");
+		if (systems.Length > 1)
 		{
 			Destroy(base.gameObject);
 			return;
