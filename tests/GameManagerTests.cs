@@ -148,7 +148,7 @@ public class GameManagerTests
 		GameManager.player.position = new Vector3(1.5f, 2f, -3.25f);
 		GameManager.mod.rotation = new Quaternion(0f, 0.6f, 0f, 0.8f);
 		Movable("Box", new Vector3(4f, 0f, 1f)).transform.rotation = new Quaternion(0f, 0f, 1f, 0f);
-		GameManager.getset = (UnityScript.Lang.Array)new string[] { "lol", "1", "gate" };
+		GameManager.getset = new string[] { "lol", "1", "gate" };
 		GameManager.getset[3] = 7;
 		GameManager.diams[3] = 1;
 		GameManager.coins[499] = 1;

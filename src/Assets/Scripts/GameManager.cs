@@ -853,7 +853,7 @@ public partial class GameManager : MonoBehaviour
 	{
 		if (GameManager.getset.length <= 0)
 		{
-			GameManager.getset = (UnityScript.Lang.Array)new string[] { "lol", "1" };
+			GameManager.getset = new string[] { "lol", "1" };
 		}
 		GameManager.hpis = GameManager.hpmax;
 		int i = 0;
@@ -924,7 +924,7 @@ public partial class GameManager : MonoBehaviour
 			Application.LoadLevel(PlayerPrefs.GetString("lvlname"));
 			GameManager.diams = new int[250];
 			GameManager.coins = new int[500];
-			GameManager.getset = (UnityScript.Lang.Array)new string[] { "lol", "1" };
+			GameManager.getset = new string[] { "lol", "1" };
 			GameManager.savnam = PlayerPrefsX.GetStringArray("savnam");
 			GameManager.savpos = PlayerPrefsX.GetVector3Array("savpos");
 			GameManager.savrot = PlayerPrefsX.GetQuaternionArray("savrot");
@@ -950,7 +950,7 @@ public partial class GameManager : MonoBehaviour
 			{
 				GameManager.coinspent = PlayerPrefs.GetInt("coinspent");
 			}
-			GameManager.getset = (UnityScript.Lang.Array)new string[] { "lol", "1" };
+			GameManager.getset = new string[] { "lol", "1" };
 			int i = 0;
 			GameManager.getset2 = PlayerPrefsX.GetStringArray("getset2");
 			while (i < GameManager.getset2.Length)
@@ -975,11 +975,11 @@ public partial class GameManager : MonoBehaviour
 		}
 		if (GameManager.getset.length <= 0)
 		{
-			GameManager.getset = (UnityScript.Lang.Array)new string[] { "lol", "1" };
+			GameManager.getset = new string[] { "lol", "1" };
 		}
 		DontDestroyOnLoad(base.gameObject);
-		this.origres.x = (float)Screen.width;
-		this.origres.y = (float)Screen.height;
+		this.origres.x = Screen.width;
+		this.origres.y = Screen.height;
 		GameManager.sfxjump = this.fxjump;
 		GameManager.sfxouch1 = this.fxouch1;
 		GameManager.sfxouch2 = this.fxouch2;
